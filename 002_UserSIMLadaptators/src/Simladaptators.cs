@@ -1,7 +1,6 @@
 using System;
 using Syn.Bot.Siml;
 using EZ_Builder;
-using Syn.VA;
 using System.Collections.Generic;
 using System.Text;
 

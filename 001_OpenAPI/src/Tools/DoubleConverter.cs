@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace OpenAPI.Tools
@@ -14,8 +15,10 @@ namespace OpenAPI.Tools
  
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            // The result comes from existingValue; a blank text form gives null.
-            return !string.IsNullOrWhiteSpace(existingValue.ToString())? new Double?((Double)existingValue) : null;
+            // The value is read from the reader, a number or a numeric string, in invariant culture;
+            // a blank text form gives null.
+            var text = Convert.ToString(reader.Value, CultureInfo.InvariantCulture);
+            return !string.IsNullOrWhiteSpace(text)? new Double?(Double.Parse(text, CultureInfo.InvariantCulture)) : null;
         }
  
         public override bool CanConvert(Type objectType)

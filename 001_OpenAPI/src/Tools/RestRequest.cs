@@ -9,7 +9,7 @@ namespace OpenAPI.Tools
     /// </summary>
     internal static class RestRequest
     {
-        internal static string Execute(Uri uri, string Httpheader, string method)
+        internal static string Execute(Uri uri, string Httpheader = null, string method = null)
         {
             var request = new RestSharp.RestRequest();
             if (Httpheader != null)
@@ -38,7 +38,7 @@ namespace OpenAPI.Tools
             }
             return response.Content;
         }
-        internal static async Task<string> ExecuteAsync(Uri uri, string Httpheader, string method)
+        internal static async Task<string> ExecuteAsync(Uri uri, string Httpheader = null, string method = null)
         {
             var request = new RestSharp.RestRequest();
             if (Httpheader != null)

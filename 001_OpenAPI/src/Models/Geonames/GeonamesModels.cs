@@ -32,6 +32,38 @@ namespace OpenAPI.Models.Geonames
         #endregion
     }
 
+    public class Country
+    {
+        #region Properties
+        [JsonProperty("geonameId")]
+        public int GeonameId { get; internal set; }
+
+        [JsonProperty("countryCode")]
+        public string CountryCode { get; internal set; }
+
+        [JsonProperty("countryName")]
+        public string CountryName { get; internal set; }
+
+        [JsonProperty("capital")]
+        public string Capital { get; internal set; }
+
+        [JsonProperty("continent")]
+        public string Continent { get; internal set; }
+
+        [JsonProperty("population")]
+        public long Population { get; internal set; }
+
+        [JsonProperty("areaInSqKm")]
+        public double AreaInSqKm { get; internal set; }
+
+        [JsonProperty("currencyCode")]
+        public string CurrencyCode { get; internal set; }
+
+        [JsonProperty("languages")]
+        public string Languages { get; internal set; }
+        #endregion
+    }
+
     public class CountryCodeClass
     {
         #region Properties
@@ -157,6 +189,38 @@ namespace OpenAPI.Models.Geonames
         {
             return Id;
         }
+        #endregion
+    }
+
+    public class Toponym
+    {
+        #region Properties
+        [JsonProperty("geonameId")]
+        public int GeonameId { get; internal set; }
+
+        [JsonProperty("name")]
+        public string Name { get; internal set; }
+
+        [JsonProperty("lat")]
+        public double Latitude { get; internal set; }
+
+        [JsonProperty("lng")]
+        public double Longitude { get; internal set; }
+
+        [JsonProperty("countryCode")]
+        public string CountryCode { get; internal set; }
+
+        [JsonProperty("countryName")]
+        public string CountryName { get; internal set; }
+
+        [JsonProperty("fcl")]
+        public string FeatureClassCode { get; internal set; }
+
+        [JsonProperty("fcode")]
+        public string FeatureCode { get; internal set; }
+
+        [JsonProperty("population")]
+        public long Population { get; internal set; }
         #endregion
     }
 }

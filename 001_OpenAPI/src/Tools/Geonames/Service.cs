@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
 
@@ -11,7 +12,8 @@ namespace OpenAPI.Tools.Geonames
     /// </summary>
     public class Service<T> where T : new()
     {
-        private const string _baseUrl = "http://api.geonames.org/";
+        // GEONAMES_URL, where set, replaces the service's address.
+        private static string _baseUrl => Environment.GetEnvironmentVariable("GEONAMES_URL") ?? "http://api.geonames.org/";
         private string _apiUser;
 
         internal Service(string apiUser)

@@ -14,7 +14,7 @@ namespace OpenAPI.Tools.Translate
 
     using System.Runtime.Serialization;
 
-    public class Service
+    public partial class Service
     {
         #region Fields
 

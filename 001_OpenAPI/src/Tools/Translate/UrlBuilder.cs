@@ -1,5 +1,6 @@
 namespace OpenAPI.Tools.Translate
 {
+    using System;
     using System.Text;
     using System.Web;
 
@@ -9,7 +10,8 @@ namespace OpenAPI.Tools.Translate
     {
         #region Fields
 
-        const string _baseUrl = "https://api.microsofttranslator.com/V2/Http.svc/";
+        // TRANSLATOR_URL, where set, replaces the service's address.
+        static string _baseUrl => Environment.GetEnvironmentVariable("TRANSLATOR_URL") ?? "https://api.microsofttranslator.com/V2/Http.svc/";
         #endregion
 
         #region Methods

@@ -1,5 +1,6 @@
 namespace OpenAPI.Tools.Wikipedia
 {
+    using System;
     using System.Text;
     using System.Web;
 
@@ -9,7 +10,8 @@ namespace OpenAPI.Tools.Wikipedia
     {
         #region Fields
 
-        const string _debbase = "https://";
+        // WIKIPEDIA_URL, where set, replaces the leading https://.
+        static string _debbase => Environment.GetEnvironmentVariable("WIKIPEDIA_URL") ?? "https://";
         const string _finbase = ".wikipedia.org/w/api.php?format=json";
 
         #endregion
