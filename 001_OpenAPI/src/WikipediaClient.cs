@@ -33,8 +33,7 @@ namespace OpenAPI
         {
             var url = UrlBuilder.BuildUrl(APIFeature.opensearch, options);
             Debug.WriteLine("url : {0}", url);
-            // This uses the blocking Execute, so the work runs before the task is returned.
-            var resultrequest = Tools.RestRequest.Execute(new System.Uri(url), null, null);
+            var resultrequest = await Tools.RestRequest.ExecuteAsync(new System.Uri(url), null, null);
             return new WikiResponse(APIFeature.opensearch, options.filteringresponses, resultrequest, null);
         }
 

@@ -1,5 +1,6 @@
 namespace OpenAPI.Tests
 {
+    using System.Globalization;
     using System.Linq;
     using System.Threading.Tasks;
     using OpenAPI.Models.Geonames;
@@ -72,11 +73,22 @@ namespace OpenAPI.Tests
             Assert.Equal(41290.0, country.AreaInSqKm);
         }
 
-        [Fact]
-        public void CountryCodeOfAPoint()
+        [Theory]
+        [InlineData("en-US")]
+        [InlineData("fr-FR")]
+        public void CountryCodeOfAPoint(string culture)
         {
-            var response = _client.CountryCode(new QueryOptions { Latitude = 48.85, Longitude = 2.35 });
-            Assert.Equal("FR", response.Item.CountryCode);
+            var current = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo(culture);
+            try
+            {
+                var response = _client.CountryCode(new QueryOptions { Latitude = 48.85, Longitude = 2.35 });
+                Assert.Equal("FR", response.Item.CountryCode);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = current;
+            }
         }
 
         [Fact]

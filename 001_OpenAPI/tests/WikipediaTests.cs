@@ -34,6 +34,15 @@ namespace OpenAPI.Tests
             Assert.Equal(new[] { "Le café est une boisson.", "Une cafetière." }, response.Extract);
         }
 
+        [Fact]
+        public void OpenSearchBodyWithEmptyDescriptions()
+        {
+            var body = "[\"caf\",[\"Cafe\",\"Cafetière\",\"Cafard\"],[\"\",\"Une cafetière.\",\"\"],[\"u1\",\"u2\",\"u3\"]]";
+            var response = new WikiResponse(APIFeature.opensearch, false, body, null);
+            Assert.Equal(1, response.count);
+            Assert.Equal("Une cafetière.", response.Extract[0]);
+        }
+
         [Theory]
         [InlineData("Paris (France (FR)) is big (very).", "Paris  is big .")]
         [InlineData("Mercury may refer to:", null)]

@@ -67,7 +67,7 @@ namespace UserSIMLadaptators
             taille = inputstring.Length;
 
             if (parameter.Element.Attribute("Function") != null) function = parameter.Element.Attribute("Function").Value.ToLower();
-            if (parameter.Element.Attribute("Delimitor") != null) delimiter = parameter.Element.Attribute("Delimitor").Value.ToLower();
+            if (parameter.Element.Attribute("Delimitor") != null) delimiter = parameter.Element.Attribute("Delimitor").Value;
             if (function == String.Empty) function = "substring";
             if (function == "split" && delimiter == String.Empty) return String.Empty;
             if (parameter.Element.Attribute("At") != null)
@@ -118,25 +118,26 @@ namespace UserSIMLadaptators
                     return inputstring.Substring(at - 1, length);
 
                 case "replace":
-                    // Without Length, the whole Value is written over the text starting at At.
+                    // Without Length, the whole Value is written over the text starting at At. At most
+                    // Value's characters are written, and those past the end of the text are appended.
                     if (length == 0) length = remp.Length;
                     StringBuilder sb = new StringBuilder(inputstring);
                     StringBuilder builder = new StringBuilder(remp);
                     int jj = 0;
-                    for (int ii = 1; ii < length + 1; ii++)
+                    for (int ii = 1; ii < length + 1 && jj < builder.Length; ii++)
                     {
                         // Positions are 1-based: character ii of the replacement lands at index
                         // at+ii-2. With At=3 and Value "xy", indexes 2 and 3 are overwritten and
                         // the text keeps its length.
-                        sb[at + ii - 2] = builder[jj];
+                        if (at + ii - 2 < sb.Length) sb[at + ii - 2] = builder[jj];
+                        else sb.Append(builder[jj]);
                         jj++;
                     }
                     return sb.ToString();
                 case "split":
                     String[] subresults = null;
                     // Each character of Delimitor is a separate separator, and empty pieces are
-                    // kept. Delimitor is lowercased, so an uppercase delimiter never matches
-                    // uppercase text.
+                    // kept.
                     subresults = inputstring.Split(delimiter.ToCharArray());
                     for (int i = 1; i < subresults.Length + 1; i++)
                     {

@@ -47,6 +47,8 @@ namespace UserSIMLadaptators.Tests
         [InlineData("<Textop At=\"4\" Length=\"5\">hello</Textop>", "lo")]
         [InlineData("<Textop Function=\"split\">a,b</Textop>", "")]
         [InlineData("<Textop Function=\"replace\" At=\"1\">hello</Textop>", "hello")]
+        [InlineData("<Textop Function=\"replace\" At=\"4\" Value=\"xyz\">hello</Textop>", "helxyz")]
+        [InlineData("<Textop Function=\"replace\" At=\"1\" Length=\"5\" Value=\"J\">hello</Textop>", "Jello")]
         public void Rules(string xml, string expected)
         {
             Assert.Equal(expected, Run(xml));

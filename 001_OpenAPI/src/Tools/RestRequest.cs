@@ -13,7 +13,7 @@ namespace OpenAPI.Tools
         {
             var request = new RestSharp.RestRequest();
             if (Httpheader != null)
-                request.AddParameter(Httpheader, ParameterType.HttpHeader);
+                request.AddHeader("Authorization", Httpheader);
             if (method != null)
                 request.AddParameter(method,   ParameterType.GetOrPost);
             var client = new RestClient();
@@ -42,7 +42,7 @@ namespace OpenAPI.Tools
         {
             var request = new RestSharp.RestRequest();
             if (Httpheader != null)
-                request.AddParameter(Httpheader, ParameterType.HttpHeader);
+                request.AddHeader("Authorization", Httpheader);
             if (method != null)
                 request.AddParameter(method, ParameterType.GetOrPost);
             var client = new RestClient();

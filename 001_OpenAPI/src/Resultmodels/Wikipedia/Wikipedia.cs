@@ -27,19 +27,19 @@ namespace OpenAPI.Resultmodels.Wikipedia
             if (feature == OpenAPI.Models.Wikipedia.APIFeature.opensearch)
             {
                 // Splitting on these quote and bracket tokens flattens
-                // [term,[titles],[descriptions],[urls]]. With 2 hits that gives 1+2+2+2 = 7
-                // pieces, count = (7-1)/3 = 2, and the descriptions sit at 3 and 4, i.e.
-                // i+1+count.
+                // [term,[titles],[descriptions],[urls]], keeping empty descriptions. With 2 hits
+                // that gives 1+1+2+2+2+1 = 9 pieces (one before the first token and one after the
+                // last), count = (9-3)/3 = 2, and the descriptions sit at 4 and 5, i.e. i+2+count.
                 var delimiters = new string[] { "[\"", "\",[\"", "\",\"", "\"],[\"", "\"]]" };
                 var _result = s.DecodeEncodedNonAsciiCharacters();
-                var taball = _result.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
-                count = (taball.Length - 1) / 3;
+                var taball = _result.Split(delimiters, StringSplitOptions.None);
+                count = (taball.Length - 3) / 3;
                 tableaux = new string[count];
                 if (count != 0)
                 {
                     for (int i = 0; i < count; ++i)
                     {
-                        tableaux[i] = taball[i + 1 + count];
+                        tableaux[i] = taball[i + 2 + count];
                     }
                 }
             }

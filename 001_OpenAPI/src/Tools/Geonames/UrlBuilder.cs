@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Text;
+using System.Web;
 
 namespace OpenAPI.Tools.Geonames
 {
@@ -9,7 +11,8 @@ namespace OpenAPI.Tools.Geonames
     {
         /// <summary>
         /// options must not be null, because its Language is read for every query type. Option
-        /// values are inserted into the URL as given.
+        /// values are inserted into the URL as given, except Name, which is URL-encoded, and the
+        /// numbers, which are written in invariant culture.
         /// </summary>
         internal static string BuildUrl(string baseUrl, string apiUser, APIFeature feature, QueryType queryType, QueryOptions options)
         {
@@ -27,12 +30,12 @@ namespace OpenAPI.Tools.Geonames
             switch (queryType)
             {
                 case QueryType.LatLong:
-                    uri.AppendFormat("&lat={0}", options.Latitude);
-                    uri.AppendFormat("&lng={0}", options.Longitude);
+                    uri.AppendFormat(CultureInfo.InvariantCulture, "&lat={0}", options.Latitude);
+                    uri.AppendFormat(CultureInfo.InvariantCulture, "&lng={0}", options.Longitude);
                     // radius is sent only when its text form is not blank.
                     if (!string.IsNullOrWhiteSpace(options.RadiusInKm.ToString()))
                     {
-                        uri.AppendFormat("&radius={0}", options.RadiusInKm.ToString());
+                        uri.AppendFormat(CultureInfo.InvariantCulture, "&radius={0}", options.RadiusInKm);
                     }
                     break;
                 case QueryType.geonameId:
@@ -55,10 +58,10 @@ namespace OpenAPI.Tools.Geonames
                     }
                     break;
                 case QueryType.boundingBox:
-                    uri.AppendFormat("&north={0}", options.BoundingBoxNorth.ToString());
-                    uri.AppendFormat("&south={0}", options.BoundingBoxSouth.ToString());
-                    uri.AppendFormat("&east={0}", options.BoundingBoxEast.ToString());
-                    uri.AppendFormat("&west={0}", options.BoundingBoxWest.ToString());
+                    uri.AppendFormat(CultureInfo.InvariantCulture, "&north={0}", options.BoundingBoxNorth);
+                    uri.AppendFormat(CultureInfo.InvariantCulture, "&south={0}", options.BoundingBoxSouth);
+                    uri.AppendFormat(CultureInfo.InvariantCulture, "&east={0}", options.BoundingBoxEast);
+                    uri.AppendFormat(CultureInfo.InvariantCulture, "&west={0}", options.BoundingBoxWest);
                     break;
                 // This case reads Country, not CountryCode.
                 case QueryType.postalcodcountry:
@@ -70,11 +73,11 @@ namespace OpenAPI.Tools.Geonames
                     // none of q, name or name_equals.
                     var couse = options.SearchType;
                     if (couse == SearchType.Query)
-                        uri.AppendFormat("&q={0}", options.Name);
+                        uri.AppendFormat("&q={0}", HttpUtility.UrlEncode(options.Name));
                     if (couse == SearchType.Name)
-                        uri.AppendFormat("&name={0}", options.Name);
+                        uri.AppendFormat("&name={0}", HttpUtility.UrlEncode(options.Name));
                     if (couse == SearchType.NameEquals)
-                        uri.AppendFormat("&name_equals={0}", options.Name);
+                        uri.AppendFormat("&name_equals={0}", HttpUtility.UrlEncode(options.Name));
                     if (!string.IsNullOrWhiteSpace(options.FeatureClassCode))
                     {
                         // A comma list repeats the parameter: "P,A" gives
@@ -101,7 +104,7 @@ namespace OpenAPI.Tools.Geonames
                     uri.AppendFormat("&type={0}", "json");
                     break;
                 case QueryType.wikipediasearch:
-                    uri.AppendFormat("&q={0}", options.Name);
+                    uri.AppendFormat("&q={0}", HttpUtility.UrlEncode(options.Name));
                     if (!string.IsNullOrWhiteSpace(options.Title))
                     {
                         uri.AppendFormat("&title={0}", options.Title);
