@@ -1,6 +1,6 @@
 // Does the robot host's part for the plug-in, and no more: gets the tag names from Add, calls the
 // handler named like the element with a Context of it and a new user, and prints the result.
-// dotnet run --project 002_UserSIMLadaptators/example -- '<Textop Function="split" Delimitor=",">a,b,c</Textop>'
+// dotnet run --project UserSIMLadaptators/example -- '<Textop Function="split" Delimitor=",">a,b,c</Textop>'
 namespace UserSIMLadaptators.Example
 {
     using System;

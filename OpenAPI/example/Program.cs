@@ -1,5 +1,5 @@
 // The library's example: calls the client job named by the first argument and prints its response.
-// dotnet run --project 001_OpenAPI/example -- <job> <arguments>
+// dotnet run --project OpenAPI/example -- <job> <arguments>
 namespace OpenAPI.Example
 {
     using System;
