@@ -50,7 +50,6 @@ namespace UserSIMLadaptators
         public static String Textop(Context  parameter)
         {
             String function = String.Empty;
-            String Bot = false.ToString();
 
             String inputstring = String.Empty;
             String delimiter = String.Empty;

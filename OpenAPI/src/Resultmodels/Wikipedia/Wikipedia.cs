@@ -17,10 +17,11 @@ namespace OpenAPI.Resultmodels.Wikipedia
         #region Builder
 
         /// <summary>
-        /// For opensearch, s is the raw JSON and r is not read. For query, r must be deserialized
-        /// and s is not read. feature must be one of these two, or tableaux stays null.
+        /// For opensearch, openSearchBody is the raw JSON and queryResponse is not read. For query,
+        /// queryResponse must be deserialized and openSearchBody is not read. feature must be one of
+        /// these two, or tableaux stays null.
         /// </summary>
-        public WikiResponse(OpenAPI.Models.Wikipedia.APIFeature feature, bool flagfilter, string s, WikipediaResponse r)
+        public WikiResponse(OpenAPI.Models.Wikipedia.APIFeature feature, bool flagfilter, string openSearchBody, WikipediaResponse queryResponse)
         {
             string[] tableaux = null;
             int loopcount;
@@ -31,7 +32,7 @@ namespace OpenAPI.Resultmodels.Wikipedia
                 // that gives 1+1+2+2+2+1 = 9 pieces (one before the first token and one after the
                 // last), count = (9-3)/3 = 2, and the descriptions sit at 4 and 5, i.e. i+2+count.
                 var delimiters = new string[] { "[\"", "\",[\"", "\",\"", "\"],[\"", "\"]]" };
-                var _result = s.DecodeEncodedNonAsciiCharacters();
+                var _result = openSearchBody.DecodeEncodedNonAsciiCharacters();
                 var taball = _result.Split(delimiters, StringSplitOptions.None);
                 count = (taball.Length - 3) / 3;
                 tableaux = new string[count];
@@ -49,7 +50,7 @@ namespace OpenAPI.Resultmodels.Wikipedia
                 int k = 0;
                 // Pages come from a dictionary keyed by page id, so their order follows dictionary
                 // enumeration.
-                var Query = r.Item.dico.Values;
+                var Query = queryResponse.Item.dico.Values;
                 count = Query.Count;
                 tableaux = new string[count];
                 foreach (OpenAPI.Models.Wikipedia.Pageswiki pages in Query)
@@ -137,7 +138,7 @@ namespace OpenAPI.Resultmodels.Wikipedia
     {
         #region Properties
         [JsonProperty("batchcomplete")]
-        public string Noway1 { get; set; }
+        public string BatchComplete { get; set; }
 
         [JsonProperty("query")]
         public OpenAPI.Models.Wikipedia.Querywiki Item { get; set; }

@@ -71,12 +71,12 @@ namespace OpenAPI.Tools.Geonames
                 case QueryType.search:
                     // SearchType picks which single parameter carries Name. Any other value sends
                     // none of q, name or name_equals.
-                    var couse = options.SearchType;
-                    if (couse == SearchType.Query)
+                    var searchType = options.SearchType;
+                    if (searchType == SearchType.Query)
                         uri.AppendFormat("&q={0}", HttpUtility.UrlEncode(options.Name));
-                    if (couse == SearchType.Name)
+                    if (searchType == SearchType.Name)
                         uri.AppendFormat("&name={0}", HttpUtility.UrlEncode(options.Name));
-                    if (couse == SearchType.NameEquals)
+                    if (searchType == SearchType.NameEquals)
                         uri.AppendFormat("&name_equals={0}", HttpUtility.UrlEncode(options.Name));
                     if (!string.IsNullOrWhiteSpace(options.FeatureClassCode))
                     {

@@ -38,10 +38,10 @@ namespace OpenAPI.Tools.Translate
                 var task = Task.Run(async () =>
                 {
                     // The language list comes back as a serialized string list rather than a
-                    // single XML value, so it is read by GetDataAsyncBis.
+                    // single XML value, so it is read by GetLanguagesAsync.
                     if (feature == APIFeature.GetLanguagesForTranslate)
                     {
-                        result = await GetDataAsyncBis(feature, options);
+                        result = await GetLanguagesAsync(feature, options);
                     }
                     else
                     {
@@ -98,18 +98,18 @@ namespace OpenAPI.Tools.Translate
         /// Reads the body with DataContractSerializer as List&lt;string&gt;, so the response must
         /// be a serialized string array.
         /// </summary>
-        internal async Task<Translatedtext> GetDataAsyncBis(APIFeature feature, QueryOptions options)
+        internal async Task<Translatedtext> GetLanguagesAsync(APIFeature feature, QueryOptions options)
         {
             var result = new Translatedtext();
            
             string token = _tokenProvider.GetAccessToken();
             string url = UrlBuilder.BuildUrl(token, feature, options);
             
-            var WebRequest = System.Net.WebRequest.Create(url);
+            var webRequest = System.Net.WebRequest.Create(url);
             WebResponse response = null;
             try
             {
-                response = WebRequest.GetResponse();
+                response = webRequest.GetResponse();
 
                 using(var stream = response.GetResponseStream())
                 {
